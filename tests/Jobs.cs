@@ -194,7 +194,8 @@ public class Jobs
 	// A method panel's script, switched off so that only its right panel matters, with its right,
 	// name and thumb panels, each with its tween.
 	static string Method(string panel, string type) => $"object {panel}\nadd {panel} {type}\nset {panel} {type} enabled false\nset manager ConceptiveManagerSC {panel} {panel}\n"
-		+ string.Concat(new[] { ("rightSidePanel", "TweenPosition 1,0,0"), ("namePanel", "TweenAlpha 0"), ("thumbPanel", "TweenAlpha 0") }.Select(p => $"object {panel}{p.Item1}\nadd {panel}{p.Item1} {p.Item2.Split(' ')[0]}\nset {panel}{p.Item1} {p.Item2.Replace(" ", " to ")}\nset {panel} {type} {p.Item1} {panel}{p.Item1}\n"));
+		+ string.Concat(new (string member, string tween, string to)[] { ("rightSidePanel", "TweenPosition", "1,0,0"), ("namePanel", "TweenAlpha", "0"), ("thumbPanel", "TweenAlpha", "0") }
+			.Select(p => $"object {panel}{p.member}\nadd {panel}{p.member} {p.tween}\nset {panel}{p.member} {p.tween} to {p.to}\nset {panel} {type} {p.member} {panel}{p.member}\n"));
 
 	[Fact]
 	public void ViewImageTogglesTheRightPanelOfTheFirstActiveMethodOnly()

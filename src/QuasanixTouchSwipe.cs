@@ -122,17 +122,17 @@ public class QuasanixTouchSwipe : MonoBehaviour {
 	private int imageIndex;
 
 	/// <summary>
-	/// While true, new taps are ignored. It is set only after the RoomChanging delay and cleared
-	/// when Fade ends.
+	/// While true, new taps are ignored. It is set when RoomChanging starts, before its delay, and
+	/// cleared when Fade ends.
 	/// </summary>
 	private bool isBlackeningActivate = false;
 
 	//Function is added to shortcut position in Event Trigger in Inspector, connects to UI Buttons.
 	public void StartUpEndPosition() 
 	{
-		// Moves the camera itself, not its parent as room changes do, and zeroes its rotation.
+		// Moves the camera's parent, as room changes do, and zeroes the camera's rotation.
 		// closeBTN and menuBTN swap so only one of them shows.
-		myCamera.transform.position = end1Object.transform.position;
+		myCamera.transform.parent.position = end1Object.transform.position;
 		myCamera.transform.eulerAngles = new Vector3 (0, 0, 0);
 		closeBTN.SetActive (true);
 		menuBTN.SetActive (false);
@@ -141,7 +141,7 @@ public class QuasanixTouchSwipe : MonoBehaviour {
 	//Function is added to shortcut position in Event Trigger in Inspector, connects to UI Buttons.
 	public void StartUpMidPosition() 
 	{
-		myCamera.transform.position = mid1Object.transform.position;
+		myCamera.transform.parent.position = mid1Object.transform.position;
 		myCamera.transform.eulerAngles = new Vector3 (0, 0, 0);
 		closeBTN.SetActive (true);
 		menuBTN.SetActive (false);
@@ -150,7 +150,7 @@ public class QuasanixTouchSwipe : MonoBehaviour {
 	//Function is added to shortcut position in Event Trigger in Inspector, connects to UI Buttons.
 	public void StartUpPairPosition() 
 	{
-		myCamera.transform.position = pair1Object.transform.position;
+		myCamera.transform.parent.position = pair1Object.transform.position;
 		myCamera.transform.eulerAngles = new Vector3 (0, 0, 0);
 		closeBTN.SetActive (true);
 		menuBTN.SetActive (false);
@@ -241,8 +241,8 @@ public class QuasanixTouchSwipe : MonoBehaviour {
 	IEnumerator RoomChanging(float sec)
 	{
 		// The darkening starts only after secondsOfChange seconds, 3 by default.
-		yield return new WaitForSeconds (sec);
 		isBlackeningActivate = true;
+		yield return new WaitForSeconds (sec);
 		StartCoroutine ("Unfade");
 	}
 

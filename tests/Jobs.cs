@@ -329,6 +329,8 @@ public class Jobs
 			Run(Viewer + $"set thumb QuasanixThumbnailSC quasanix {variant}\npress thumb QuasanixThumbnailSC Btn360Pressed");
 			Assert.True(!Find("uimain").activeSelf && Find("ui360").activeSelf && Find("close").activeSelf && !Find("menu").activeSelf);
 			Near(Find(room).transform.position, Find("camera").transform.position);
+			// The rig moves, so a room change later keeps the camera on its marker.
+			Near(new Vector3(0, 0, 0), Position("camera"));
 			Near(new Vector3(0, 0, 0), Find("camera").transform.eulerAngles);
 		}
 		// Any other string changes nothing.
@@ -376,8 +378,8 @@ public class Jobs
 		List<float> alphas = new List<float>();
 		for (int frame = 1; frame < 120; frame++)
 		{
-			// A tap on end1 while the screen is dark.
-			More(frame == 70 ? "tap 952 360" : "wait 0.0167");
+			// A tap on end1 before the screen darkens and another while it is dark.
+			More(frame == 30 || frame == 70 ? "tap 952 360" : "wait 0.0167");
 			alphas.Add(blacken.color.a);
 			if (alphaWhenMoved < 0 && Position("rig").z != 0)
 			{

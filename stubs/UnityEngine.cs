@@ -93,9 +93,6 @@ namespace UnityEngine
 			return component;
 		}
 
-		// host
-		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
 		// host: unlike Unity's, it finds inactive objects too.
 		public static GameObject Find(string name) => scene.FirstOrDefault(g => g.name == name);
 	}
@@ -227,8 +224,6 @@ namespace UnityEngine
 		internal static double now;
 
 		public static float deltaTime { get; internal set; }
-
-		public static float time => (float)now;
 	}
 
 	public class Transform : Component
@@ -381,13 +376,7 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height)
 		{
-			this.width = width;
-			this.height = height;
 		}
-
-		public int width { get; }
-
-		public int height { get; }
 	}
 
 	// A device stand-in: the host sets what the fingers and the wheel do.

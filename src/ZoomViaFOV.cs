@@ -22,11 +22,9 @@ public class ZoomViaFOV : MonoBehaviour {
 
     void OnPinch(PinchInfo pinfo)
 	{
-        Camera camm = transform.GetComponent<Camera>();
-        float newFOV;
 		Camera cam = transform.GetComponent<Camera>();
-		cam.fieldOfView =  newFOV = cam.fieldOfView - pinfo.magnitude * -zoomSpeedModifier / IT_Gesture.GetDPIFactor();
-		camm.fieldOfView = Mathf.Clamp (newFOV, maxZoomIn, maxZoomOut);
+		float newFOV = cam.fieldOfView - pinfo.magnitude * -zoomSpeedModifier / IT_Gesture.GetDPIFactor();
+		cam.fieldOfView = Mathf.Clamp (newFOV, maxZoomIn, maxZoomOut);
         
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class PinchZoomFlorPlan : MonoBehaviour {
 
-	private float xorig;
+	private float scale;
 
 	[SerializeField]
 	private GameObject zoomableScrollview;
@@ -31,12 +31,12 @@ public class PinchZoomFlorPlan : MonoBehaviour {
 	}
 
 	void OnPinch(PinchInfo pinfo){
-		xorig -= pinfo.magnitude * zoomSpeedModifier / IT_Gesture.GetDPIFactor ();
+		scale -= pinfo.magnitude * zoomSpeedModifier / IT_Gesture.GetDPIFactor ();
 		// The range is maxZoomOut..maxZoomIn, so maxZoomOut must not exceed maxZoomIn. A magnitude
 		// of 10 with modifier 0.04 and DPI factor 1 lowers the scale by 0.4, for example from 1.5
 		// to 1.1.
-		xorig = Mathf.Clamp (xorig, maxZoomOut, maxZoomIn);
-		transform.localScale = new Vector3 (xorig, xorig, xorig);
+		scale = Mathf.Clamp (scale, maxZoomOut, maxZoomIn);
+		transform.localScale = new Vector3 (scale, scale, scale);
 	}
 
 	public void ResetFloorPlan()
@@ -48,7 +48,7 @@ public class PinchZoomFlorPlan : MonoBehaviour {
 
 		zoomableScrollview.GetComponent<UIPanel> ().clipOffset = new Vector2(0, 0);
 
-		xorig = 1f;
+		scale = 1f;
 
 		zoomableScrollview.SetActive (false);
 		
@@ -71,7 +71,7 @@ public class PinchZoomFlorPlan : MonoBehaviour {
 
 	public void ResetSize()
 	{
-		xorig = 1f;
+		scale = 1f;
 		transform.localScale = new Vector3(maxZoomOut,maxZoomOut,maxZoomOut);
 
 		// NGUI scrolling moves the panel and its clip offset together, so both are reset to return
